@@ -10,6 +10,11 @@ namespace Integration.Fornecedores.Correos
 {
     internal class Program
     {
+        static void Main()
+        {
+            Tracking().Wait();
+        }
+
         /// <summary>
         /// Tracks one fixed shipment code and prints the raw response, error fields and each state
         /// description. Any failure is printed, not thrown.
