@@ -22,8 +22,8 @@ namespace Integration.Fornecedores.Correos
     public class CorreosHelper
     {
         /// <summary>
-        /// Returns an empty table with ID, CartaPorte and Etiqueta columns; rows are never added
-        /// here. A null note skips the call entirely. Inserir_Carta_Porte runs only after a
+        /// Returns a table with ID, CartaPorte and Etiqueta columns and a row per booked package. A
+        /// null note skips the call entirely. Inserir_Carta_Porte runs only after a
         /// successful booking, so a failed booking never saves the note.
         /// </summary>
         public static DataTable Inserir(clsCartas_Porte umaCarta_Porte, Action Inserir_Carta_Porte)
@@ -130,13 +130,13 @@ namespace Integration.Fornecedores.Correos
                 // Informações gerais para o pedido
                 RequestEnvioNormal rb = new RequestEnvioNormal
                 {
-                    solicitante = "<CUSTOMER_CODE>",
+                    solicitante = Helper.Codigo_Remetente(),
                     canalEntrada = "",//optional field
                     numEnvio = "",//optional field 
                     @ref = umaCarta_Porte.CartaPorte,
                     refCliente = umaCarta_Porte.ReferenciaCliente,
                     fecha = DateTime.Now.Date.ToString("ddMMyyyy"),
-                    codRte = "<CUSTOMER_CODE>",
+                    codRte = Helper.Codigo_Remetente(),
                     nomRte = nmrRMT,
                     nifRte = "", //optional field
                     dirRte = umaCarta_Porte.Morada1Remetente + " " + umaCarta_Porte.Morada2Remetente,
@@ -178,14 +178,14 @@ namespace Integration.Fornecedores.Correos
                     numEnvioVuelta = "",
                     listaBultos = listabultos,
                     codDirecDestino = "", // optional
-                    password = "<PASSWORD>",
+                    password = Helper.Password(),
                     listaInformacionAdicional = informacaoadicionals
                 };
 
                 // The whole request is serialized to a JSON string first and that string is sent
                 // as the body.
                 string dataStr = JsonNet.Serialize(rb);
-                var client = new RestClient(Helper.BookingURL()) { Authenticator = new HttpBasicAuthenticator("<USERNAME>", "<PASSWORD>") };
+                var client = new RestClient(Helper.BookingURL()) { Authenticator = new HttpBasicAuthenticator(Helper.Username(), Helper.Password()) };
 
                 // endpoint url
                 var request = new RestRequest(Helper.BookingURL(), Method.Post);
@@ -214,6 +214,7 @@ namespace Integration.Fornecedores.Correos
                         umaCarta_Porte.Pacotes[i].Carta_Porte_Ext = barcodepacote;
 
                         int pacote_id = Int32.Parse(result.listaBultos[i].orden);
+                        table.Rows.Add(pacote_id, barcodepacote, etiqueta);
                     }
                     // The note is saved only after shipment and package codes are set, so it is
                     // stored with them.

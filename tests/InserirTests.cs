@@ -1,6 +1,9 @@
+using System;
 using System.Data;
 using System.Linq;
+using Classes;
 using Integration.Fornecedores.Correos;
+using Integration.Fornecedores.Correos.Structures;
 using Xunit;
 
 namespace Integration.Fornecedores.Correos.Tests
@@ -16,6 +19,57 @@ namespace Integration.Fornecedores.Correos.Tests
             Assert.Equal(new[] { "ID", "CartaPorte", "Etiqueta" }, table.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
             Assert.Empty(table.Rows);
             Assert.Equal(0, saved);
+        }
+
+        [Fact]
+        public void BookingCopiesTheCodesBackAndSendsTheNoteByTheRules()
+        {
+            clsCartas_Porte note = Carrier.Note(1.5M, 2.25M);
+            int saved = 0;
+            DataTable table = CorreosHelper.Inserir(note, () => saved++);
+
+            Assert.Equal(1, saved);
+            Assert.Matches("^[0-9]{16}$", note.Num_Carta_Porte_Ext);
+            Assert.Equal(2, table.Rows.Count);
+            for (int i = 0; i < 2; i++)
+            {
+                Assert.Equal(note.Pacotes[i].Id_Pacote, table.Rows[i]["ID"]);
+                Assert.Equal(note.Pacotes[i].BarCode, table.Rows[i]["CartaPorte"]);
+                Assert.Equal(note.Pacotes[i].BarCode, note.Pacotes[i].Carta_Porte_Ext);
+                Assert.False(string.IsNullOrEmpty((string)table.Rows[i]["Etiqueta"]));
+            }
+            Assert.NotEqual(note.Pacotes[0].BarCode, note.Pacotes[1].BarCode);
+
+            ResponseSeguimientoEnvio received = Carrier.Track(note.Num_Carta_Porte_Ext);
+            Assert.Equal(note.Pacotes.Select(p => p.BarCode), received.bultoSeguimiento.Select(b => b.codUnico));
+            Assert.Equal(3.75M, decimal.Parse(received.kilos));
+            Assert.Equal(("1200195", ""), (received.codPosIntRte, received.codPosNacRte));
+            Assert.Equal(("28013", ""), (received.codPosNacDest, received.codPosIntDest));
+            Assert.Equal(note.NomeDestinatario.Substring(0, 40), received.nomDest);
+            Assert.Equal(note.NomeRemetente, received.nomRte);
+            Assert.Equal("S", received.entrSabado);
+        }
+
+        [Fact]
+        public void PackagesThatWeighNothingSendTheNoteTotal()
+        {
+            clsCartas_Porte note = Carrier.Note(0, 0);
+            CorreosHelper.Inserir(note, () => { });
+
+            Assert.Equal(7.5M, decimal.Parse(Carrier.Track(note.Num_Carta_Porte_Ext).kilos));
+        }
+
+        [Fact]
+        public void RefusedNoteThrowsCodeAndMessageAndSavesNothing()
+        {
+            clsCartas_Porte note = Carrier.Note(1, 1);
+            note.NomeDestinatario = "";
+            int saved = 0;
+
+            Exception e = Assert.Throws<Exception>(() => CorreosHelper.Inserir(note, () => saved++));
+            Assert.StartsWith("1 - Campo obligatorio vacio: nomDest", e.Message);
+            Assert.Equal(0, saved);
+            Assert.Null(note.Num_Carta_Porte_Ext);
         }
     }
 }
