@@ -234,8 +234,8 @@ namespace Integration.Fornecedores.Correos
 
 
         /// <summary>
-        /// Builds a tracking request per code but sends nothing; the client is created and
-        /// discarded, and Estados is never filled.
+        /// Tracks each code and adds its states to Estados, in order; a failure for one code is
+        /// printed and the next goes on.
         /// </summary>
         public static void Tracking(List<string> CPs, List<Carta_Porte_Estado> Estados)
         {
@@ -256,7 +256,7 @@ namespace Integration.Fornecedores.Correos
                 // use the Json.Net to serializeing the REST parameters
                 RequestSeguimientoEnvio request_parameters = new RequestSeguimientoEnvio
                 {
-                    codigoCliente = "<CUSTOMER_CODE>",
+                    codigoCliente = Helper.Codigo_Remetente(),
                     dato = cp,
                     idioma = "PT"
                 };
@@ -264,7 +264,21 @@ namespace Integration.Fornecedores.Correos
 
                 try
                 {
-                    var client = new RestClient(Helper.BookingURL()) { Authenticator = new HttpBasicAuthenticator("<USERNAME>", "<PASSWORD>") };
+                    var client = new RestClient(Helper.TrackingURL()) { Authenticator = new HttpBasicAuthenticator(Helper.Username(), Helper.Password()) };
+                    var request = new RestRequest(Helper.TrackingURL(), Method.Post);
+                    request.RequestFormat = DataFormat.Json;
+                    request.AddHeader("Content-Type", "application/json");
+                    request.AddBody(strDataRest);
+                    var response = client.Execute(request);
+                    ResponseSeguimientoEnvio result = JsonNet.Deserialize<ResponseSeguimientoEnvio>(response.Content.ToString());
+                    result.estadoEnvios.ForEach(estado => Estados.Add(new Carta_Porte_Estado
+                    {
+                        CartaPorte = cp,
+                        Codigo = estado.codEstado,
+                        Descricao = estado.descEstado,
+                        Data = estado.fechaEstado,
+                        Hora = estado.horaEstado
+                    }));
                 }
                 catch (Exception e)
                 {
