@@ -30,8 +30,6 @@ TRACKED_FIELDS = ("ref", "refCliente", "fecha", "codRte", "nomRte", "nifRte", "d
 with open(os.path.join(os.path.dirname(os.path.abspath(__file__)), "envios.json"), encoding="utf-8") as f:
     SHIPMENTS = json.load(f)
 LOCK = threading.Lock()
-
-
 STATE_FIELDS = ("codEstado", "descEstado", "fechaEstado", "horaEstado")
 
 
