@@ -57,7 +57,7 @@ namespace Integration.Fornecedores.Correos
                     Bultos umBulto = new Bultos();
                     umBulto.alto = umaCarta_Porte.Pacotes[i].Altura.ToString();
                     umBulto.ancho = umaCarta_Porte.Pacotes[i].Largura.ToString();
-                    umBulto.largo = umaCarta_Porte.Pacotes[i].Largura.ToString();
+                    umBulto.largo = umaCarta_Porte.Pacotes[i].Comprimento.ToString();
                     umBulto.codBultoCli = umaCarta_Porte.Pacotes[i].Id_Pacote.ToString();
                     umBulto.codUnico = "";
                     umBulto.descripcion = umaCarta_Porte.Pacotes[i].Descricao;
@@ -204,16 +204,16 @@ namespace Integration.Fornecedores.Correos
                     umaCarta_Porte.Num_Carta_Porte_Ext = result.datosResultado;
                     // Assumes at least one label is returned; an empty list throws.
                     string etiqueta = result.etiqueta[0].etiqueta1;
-                    // Response packages are mapped to note packages by position, not by orden, so
-                    // the response must list them in the order sent. More response entries than
-                    // note packages throws.
+                    // Each response package goes to the note package whose Id_Pacote is its
+                    // orden, whatever order the response lists them in.
                     for (int i=0;i < result.listaBultos.Count();i++)
                     {
                         string barcodepacote = result.listaBultos[i].codUnico;
-                        umaCarta_Porte.Pacotes[i].BarCode = barcodepacote;
-                        umaCarta_Porte.Pacotes[i].Carta_Porte_Ext = barcodepacote;
-
                         int pacote_id = Int32.Parse(result.listaBultos[i].orden);
+                        clsPacotes pacote = umaCarta_Porte.Pacotes.Find(p => p.Id_Pacote == pacote_id);
+                        pacote.BarCode = barcodepacote;
+                        pacote.Carta_Porte_Ext = barcodepacote;
+
                         table.Rows.Add(pacote_id, barcodepacote, etiqueta);
                     }
                     // The note is saved only after shipment and package codes are set, so it is

@@ -39,10 +39,18 @@ namespace Integration.Fornecedores.Correos.Tests
 
         public static ResponseSeguimientoEnvio Track(string numero)
         {
+            return JsonNet.Deserialize<ResponseSeguimientoEnvio>(Answer(numero));
+        }
+
+        /// <summary>
+        /// The tracking answer as sent, whose packages also hold the fields they were booked with.
+        /// </summary>
+        public static string Answer(string numero)
+        {
             var client = new RestClient(Helper.TrackingURL()) { Authenticator = new HttpBasicAuthenticator(Helper.Username(), Helper.Password()) };
             var request = new RestRequest(Helper.TrackingURL(), Method.Post);
             request.AddStringBody(JsonNet.Serialize(new RequestSeguimientoEnvio { codigoCliente = Helper.Codigo_Remetente(), dato = numero, idioma = "PT" }), DataFormat.Json);
-            return JsonNet.Deserialize<ResponseSeguimientoEnvio>(client.Execute(request).Content);
+            return client.Execute(request).Content;
         }
     }
 }

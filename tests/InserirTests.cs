@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Linq;
+using System.Text.Json;
 using Classes;
 using Integration.Fornecedores.Correos;
 using Integration.Fornecedores.Correos.Structures;
@@ -48,6 +49,24 @@ namespace Integration.Fornecedores.Correos.Tests
             Assert.Equal(note.NomeDestinatario.Substring(0, 40), received.nomDest);
             Assert.Equal(note.NomeRemetente, received.nomRte);
             Assert.Equal("S", received.entrSabado);
+        }
+
+        [Fact]
+        public void PackagesAreMatchedByOrdenAndSendTheirOwnSizes()
+        {
+            clsCartas_Porte note = Carrier.Note(1, 2);
+            note.Pacotes.Reverse();
+            note.Pacotes.ForEach(p => { p.Altura = 10; p.Largura = 20; p.Comprimento = p.Id_Pacote * 10; });
+            DataTable table = CorreosHelper.Inserir(note, () => { });
+
+            using JsonDocument answer = JsonDocument.Parse(Carrier.Answer(note.Num_Carta_Porte_Ext));
+            foreach (JsonElement bulto in answer.RootElement.GetProperty("bultoSeguimiento").EnumerateArray())
+            {
+                clsPacotes pacote = note.Pacotes.Single(p => p.Id_Pacote.ToString() == bulto.GetProperty("orden").GetString());
+                Assert.Equal(bulto.GetProperty("codUnico").GetString(), pacote.BarCode);
+                Assert.Equal(pacote.BarCode, table.Rows.Cast<DataRow>().Single(r => (int)r["ID"] == pacote.Id_Pacote)["CartaPorte"]);
+                Assert.Equal(("20", (pacote.Id_Pacote * 10).ToString()), (bulto.GetProperty("ancho").GetString(), bulto.GetProperty("largo").GetString()));
+            }
         }
 
         [Fact]

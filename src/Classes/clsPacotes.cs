@@ -9,6 +9,7 @@ namespace Classes
         public decimal Peso { get; set; }
         public decimal Altura { get; set; }
         public decimal Largura { get; set; }
+        public decimal Comprimento { get; set; }
         public string Descricao { get; set; }
         public string BarCode { get; set; }
         public string Carta_Porte_Ext { get; set; }

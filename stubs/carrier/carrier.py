@@ -42,7 +42,9 @@ def book(req):
         number = str(random.randrange(10**15, 10**16))
         while any(s["numEnvio"] == number for s in SHIPMENTS):
             number = str(random.randrange(10**15, 10**16))
-        packages = [dict(b, codUnico=f"{number}{i:03d}") for i, b in enumerate(req.get("listaBultos") or [], 1)]
+        # Packages are numbered and listed by their orden, whatever order they were sent in.
+        bultos = sorted(req.get("listaBultos") or [], key=lambda b: int(b.get("orden") or 0))
+        packages = [dict(b, codUnico=f"{number}{i:03d}") for i, b in enumerate(bultos, 1)]
         now = datetime.now()
         state = {"codEstado": "1", "descEstado": "ENVIO REGISTADO", "fechaEstado": now.strftime("%Y%m%d"),
                  "horaEstado": now.strftime("%H:%M"), "codIncEstado": "", "descIncEstado": ""}
@@ -63,8 +65,7 @@ def track(req):
     last = {k: found["estadoEnvios"][-1][k] for k in STATE_FIELDS}
     answer = {k: found.get(k, "") for k in TRACKED_FIELDS}
     answer.update(last, error=0, mensajeError="", numEnvio=found["numEnvio"], estadoEnvios=found["estadoEnvios"],
-                  bultoSeguimiento=[dict(last, orden=b.get("orden"), codUnico=b["codUnico"], referencia=found.get("ref"))
-                                    for b in found["listaBultos"]])
+                  bultoSeguimiento=[dict(b, **last, referencia=found.get("ref")) for b in found["listaBultos"]])
     return answer
 
 
