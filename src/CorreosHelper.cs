@@ -50,9 +50,8 @@ namespace Integration.Fornecedores.Correos
 
                 // Bultos
                 List<Bultos> listabultos = new List<Bultos>();
-                // Unlike the weight sum, this loop dereferences Pacotes without a null check, so a
-                // null list throws here.
-                for (int i = 0; i < umaCarta_Porte.Pacotes.Count; i++)
+                // As in the weight sum, a null Pacotes list sends no packages.
+                for (int i = 0; i < (umaCarta_Porte.Pacotes?.Count ?? 0); i++)
                 {
                     Bultos umBulto = new Bultos();
                     umBulto.alto = umaCarta_Porte.Pacotes[i].Altura.ToString();
@@ -193,8 +192,10 @@ namespace Integration.Fornecedores.Correos
                 request.AddHeader("Content-Type", "application/json");
                 request.AddBody(dataStr);
                 var response = client.Execute(request);
-                // The response body is read without checking the HTTP status, so a failed call
-                // surfaces as a deserialization or null error rather than a carrier message.
+                // A failed call or an empty body becomes an exception carrying the HTTP status and
+                // error.
+                if (!response.IsSuccessful || string.IsNullOrEmpty(response.Content))
+                    throw new Exception(string.Format("{0} - {1}", (int)response.StatusCode, response.ErrorMessage ?? response.StatusDescription));
                 ResponseEnvioNormal result = JsonNet.Deserialize<ResponseEnvioNormal>(response.Content.ToString());
 
                 // Return code 0 means the booking succeeded; any other code becomes an exception
